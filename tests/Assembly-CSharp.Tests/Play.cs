@@ -1,5 +1,6 @@
 using System;
 using System.IO;
+using System.Linq;
 using UnityPlayer;
 using Xunit;
 
@@ -12,6 +13,19 @@ static class Play
     public static Player Scene(string scene, params string[] frames)
     {
         return Run(Path.Combine(AppContext.BaseDirectory, "Scenes"), scene, frames);
+    }
+
+    // The same on a layout that the test writes.
+    public static Player Layout(string scene, string layout, params string[] frames)
+    {
+        string folder = Directory.CreateTempSubdirectory().FullName;
+        File.WriteAllText(Path.Combine(folder, scene + ".txt"), layout);
+        return Run(folder, scene, frames);
+    }
+
+    public static bool Won(Player player)
+    {
+        return new[] { "green", "congrats", "canvas" }.All(name => player.Objects().Contains(name + " 0.00 0.00"));
     }
 
     static Player Run(string folder, string scene, string[] frames)
