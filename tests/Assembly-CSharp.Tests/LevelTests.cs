@@ -84,6 +84,9 @@ public class LevelTests
         Assert.True(Play.Won(player));
         player.Frame("Space");
         Assert.Equal("Level7", player.scene);
+
+        Player boxed = Play.Layout("Level6", "Lvl6Script\nblackCircle -1.44 0.16\nwhiteCircle 1.44 0.16\nBFlag -1.44 0.16\nWFlag 1.44 -0.16\nBBox1 -1.44 0.48\n" + Play.WinScreen, "UpArrow");
+        Assert.True(Play.Won(boxed));
     }
 
     [Fact]
@@ -95,5 +98,8 @@ public class LevelTests
         Assert.Equal("Level7", player.scene);
         player.Frame("Escape");
         Assert.Equal("Level Select", player.scene);
+
+        Player boxed = Play.Layout("Level7", "Lvl7Script\nblackCircle -0.48 0.16\nwhiteCircle 0.16 -0.16\nBFlag -0.48 0.16\nWFlag 0.48 -0.16\nBBox -0.80 0.16\n" + Play.WinScreen, "LeftArrow");
+        Assert.True(Play.Won(boxed));
     }
 }

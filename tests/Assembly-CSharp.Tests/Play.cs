@@ -9,6 +9,8 @@ using Xunit;
 
 static class Play
 {
+    public const string WinScreen = "green 0 0\ncongrats 0 0\ncanvas 0 0\n";
+
     // Loads a scene of the shipped layouts and runs a frame for each line, as the player does with standard input.
     public static Player Scene(string scene, params string[] frames)
     {

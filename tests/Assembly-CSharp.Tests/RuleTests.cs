@@ -3,12 +3,10 @@ using Xunit;
 
 public class RuleTests
 {
-    const string WinScreen = "green 0 0\ncongrats 0 0\ncanvas 0 0\n";
-
     [Fact]
     public void BorderStopsOneCircleWhileTheOtherMovesAndSpaceBeforeAWinDoesNothing()
     {
-        Player player = Play.Layout("SampleScene", "Game\nblackCircle -0.48 0.16\nwhiteCircle 0.16 -0.16\nflag -0.48 -0.16\nflag1 0.48 0.16\n" + WinScreen, "LeftArrow", "Space");
+        Player player = Play.Layout("SampleScene", "Game\nblackCircle -0.48 0.16\nwhiteCircle 0.16 -0.16\nflag -0.48 -0.16\nflag1 0.48 0.16\n" + Play.WinScreen, "LeftArrow", "Space");
         Assert.Contains("blackCircle -0.48 0.16", player.Objects());
         Assert.Contains("whiteCircle 0.48 -0.16", player.Objects());
         Assert.Equal("SampleScene", player.scene);
@@ -47,7 +45,7 @@ public class RuleTests
     [Fact]
     public void Level7BoxStopsAtTheBorderAndAtAnotherBox()
     {
-        Player player = Play.Layout("Level7", "Lvl7Script\nblackCircle -0.48 0.16\nwhiteCircle 0.16 -0.16\nBBox -0.80 0.16\nWBox1 0.48 -0.16\nWBox2 0.80 -0.16\n" + WinScreen, "LeftArrow");
+        Player player = Play.Layout("Level7", "Lvl7Script\nblackCircle -0.48 0.16\nwhiteCircle 0.16 -0.16\nBBox -0.80 0.16\nWBox1 0.48 -0.16\nWBox2 0.80 -0.16\n" + Play.WinScreen, "LeftArrow");
         Assert.Contains("BBox -0.80 0.16", player.Objects());
         Assert.Contains("blackCircle -0.48 0.16", player.Objects());
         Assert.Contains("WBox1 0.48 -0.16", player.Objects());

@@ -411,7 +411,7 @@ public class Lvl6Script : MonoBehaviour
                 }
             }
 
-            if (movementVariableBlack == 0)
+            if (b == false && whatToMoveBlack == 3)
             {
                 foreach (GameObject thing in black_objects)
                 {

@@ -378,7 +378,7 @@ public class Lvl7Script : MonoBehaviour {
 
                 }
             }else{
-                if (black == 0){
+                if (obj_type_black == 3){
                     foreach (GameObject obj in black_objects){
                         if (obj != null){
                             if (blackCircle.transform.position == obj.transform.position){
